@@ -1,0 +1,48 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+// Tests that change WebRequest.DefaultWebProxy must not run beside the others.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WaituiAssistant.Tests
+{
+	/// <summary>
+	/// An HttpListener on a free port of 127.0.0.1 that answers each request with the given handler.
+	/// </summary>
+	sealed class LocalServer : IDisposable
+	{
+		readonly HttpListener listener = new HttpListener();
+		public readonly string Prefix;
+
+		public LocalServer(Action<HttpListenerContext> handle)
+		{
+			var tcp = new TcpListener(IPAddress.Loopback, 0);
+			tcp.Start();
+			Prefix = "http://127.0.0.1:" + ((IPEndPoint)tcp.LocalEndpoint).Port + "/";
+			tcp.Stop();
+			listener.Prefixes.Add(Prefix);
+			listener.Start();
+			new Thread(() =>
+			{
+				while (listener.IsListening)
+				{
+					try
+					{
+						var context = listener.GetContext();
+						handle(context);
+						context.Response.Close();
+					}
+					catch (Exception) { }
+				}
+			}) { IsBackground = true }.Start();
+		}
+
+		public void Dispose()
+		{
+			listener.Close();
+		}
+	}
+}
