@@ -49,11 +49,11 @@ namespace WaituiAssistant
 				{
 					reVal = Encoding.UTF8;
 				}
-				else if (ss[0] == 0xFE && ss[1] == 0xFF && ss[2] == 0x00)
+				else if (ss[0] == 0xFE && ss[1] == 0xFF)
 				{
 					reVal = Encoding.BigEndianUnicode;
 				}
-				else if (ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x41)
+				else if (ss[0] == 0xFF && ss[1] == 0xFE)
 				{
 					reVal = Encoding.Unicode;
 				}

@@ -19,10 +19,7 @@ namespace WaituiAssistant.Tests
 
 		public LocalServer(Action<HttpListenerContext> handle)
 		{
-			var tcp = new TcpListener(IPAddress.Loopback, 0);
-			tcp.Start();
-			Prefix = "http://127.0.0.1:" + ((IPEndPoint)tcp.LocalEndpoint).Port + "/";
-			tcp.Stop();
+			Prefix = "http://127.0.0.1:" + FreePort() + "/";
 			listener.Prefixes.Add(Prefix);
 			listener.Start();
 			new Thread(() =>
@@ -38,6 +35,15 @@ namespace WaituiAssistant.Tests
 					catch (Exception) { }
 				}
 			}) { IsBackground = true }.Start();
+		}
+
+		public static int FreePort()
+		{
+			var tcp = new TcpListener(IPAddress.Loopback, 0);
+			tcp.Start();
+			var port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+			tcp.Stop();
+			return port;
 		}
 
 		public void Dispose()
