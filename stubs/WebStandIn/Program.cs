@@ -3,7 +3,9 @@
 // so their URLs stay as they are. Usage: mono WebStandIn.exe PORT
 //   GET http://www.baidu.com/s?wd=KEY: a UTF-8 result page for KEY; when KEY contains a word listed in
 //   blocked.txt (beside the program, one word a line) the page also carries the notice that results
-//   were withheld. Anything else: 404.
+//   were withheld.
+//   GET http://ip.qq.com/cgi-bin/myip: a gb2312 page that gives the caller's own address.
+//   Anything else: 404.
 using System;
 using System.IO;
 using System.Linq;
@@ -53,6 +55,9 @@ namespace WebStandIn
 			{
 				if (url.Host == "www.baidu.com" && url.AbsolutePath == "/s")
 					Send(response, SearchPage(HttpUtility.ParseQueryString(url.Query, Encoding.UTF8)["wd"] ?? ""), Encoding.UTF8);
+				else if (url.Host == "ip.qq.com" && url.AbsolutePath == "/cgi-bin/myip")
+					Send(response, "<html><head><meta charset=\"gb2312\"><title>IP查询</title></head><body><p>IP地址查询</p><p>您当前的IP为：<span class=\"red\">"
+						+ context.Request.RemoteEndPoint.Address + "</span></p></body></html>", Encoding.GetEncoding("gb2312"));
 				else
 					response.StatusCode = 404;
 			}

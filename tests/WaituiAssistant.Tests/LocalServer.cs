@@ -46,6 +46,24 @@ namespace WaituiAssistant.Tests
 			return port;
 		}
 
+		/// <summary>Runs the action with the web stand-in started as the default proxy.</summary>
+		public static void ThroughStandIn(Action action)
+		{
+			var port = FreePort();
+			var proxy = WebRequest.DefaultWebProxy;
+			var standIn = WebStandIn.Program.Start(port);
+			try
+			{
+				WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+				action();
+			}
+			finally
+			{
+				WebRequest.DefaultWebProxy = proxy;
+				standIn.Close();
+			}
+		}
+
 		public void Dispose()
 		{
 			listener.Close();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using Obritix.Platform.Utils.Core.Log;
@@ -58,22 +57,16 @@ namespace WaituiAssistant.Tests
 		[Fact]
 		public void KeywordCheckReportsWhetherResultsAreHidden()
 		{
-			var port = LocalServer.FreePort();
 			var done = new Dictionary<int, KeyCheckLog>();
 			AppReportManager.EventDelegate<KeyCheckLog> listener = e => { if (e.iddone) lock (done) done[e.index] = e; };
-			var proxy = WebRequest.DefaultWebProxy;
-			var standIn = WebStandIn.Program.Start(port);
+			AppReportManager.Instance.AddListener(listener);
 			try
 			{
-				WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
-				AppReportManager.Instance.AddListener(listener);
-				new TaskManager().run(new List<string> { "天气预报", "屏蔽词测试" }, 2);
+				LocalServer.ThroughStandIn(() => new TaskManager().run(new List<string> { "天气预报", "屏蔽词测试" }, 2));
 			}
 			finally
 			{
 				AppReportManager.Instance.RemoveListener(listener);
-				WebRequest.DefaultWebProxy = proxy;
-				standIn.Close();
 			}
 
 			Assert.Equal(2, done.Count);

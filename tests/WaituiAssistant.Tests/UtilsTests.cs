@@ -140,5 +140,22 @@ namespace WaituiAssistant.Tests
 				Assert.Equal("关键词 a&b", received);
 			}
 		}
+
+		[Fact]
+		public void PublicIpIsReadFromThePage()
+		{
+			string ip = null;
+			LocalServer.ThroughStandIn(() => ip = IpHelper.GetPublicIP());
+			Assert.Equal("127.0.0.1", ip);
+		}
+
+		[Fact]
+		public void DialerSendsRasdialThroughCmdWithoutInjectedQuotes()
+		{
+			// cmd.exe is the stand-in in stubs/bin, which the test command puts on PATH.
+			var output = new AutoDialer().TestConnect("宽带连接", "bob\" & del x", "pw");
+			Assert.Contains("rasdial \"宽带连接\" \"bob & del x\" \"pw\"", output);
+			Assert.Contains("Connected to 宽带连接 as bob & del x.", output);
+		}
 	}
 }
