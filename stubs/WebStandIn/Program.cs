@@ -67,10 +67,11 @@ namespace WebStandIn
 			}
 		}
 
+		static readonly string[] blocked = File.ReadAllLines(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "blocked.txt"), Encoding.UTF8)
+			.Select(w => w.Trim()).Where(w => w.Length > 0).ToArray();
+
 		static string SearchPage(string key)
 		{
-			var blocked = File.ReadAllLines(Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "blocked.txt"), Encoding.UTF8)
-				.Select(w => w.Trim()).Where(w => w.Length > 0);
 			var html = new StringBuilder("<html><head><meta charset=\"utf-8\"><title>" + WebUtility.HtmlEncode(key) + "_百度搜索</title></head><body>");
 			for (int i = 1; i <= 3; i++)
 				html.Append("<div class=\"result\"><h3>" + WebUtility.HtmlEncode(key) + " 的结果 " + i + "</h3></div>");
