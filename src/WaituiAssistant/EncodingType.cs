@@ -100,11 +100,10 @@ namespace WaituiAssistant
 					charByteCounter--;
 				}
 			}
-			// A multi-byte sequence cut off by the end of data throws here instead of returning
-			// false.
+			// A multi-byte sequence cut off by the end of data is not valid UTF-8.
 			if (charByteCounter > 1)
 			{
-				throw new Exception("非预期的byte格式");
+				return false;
 			}
 			return true;
 		}

@@ -75,13 +75,24 @@ namespace WaituiAssistant.Tests
 			var back = JsonSerializer.DeserializeObject<ComboItem>(JsonSerializer.Json(new ComboItem { value = "2", text = "简单替换" }));
 			Assert.Equal("简单替换", back.text);
 			Assert.Null(JsonSerializer.DeserializeObject<ComboItem>("{not json"));
+			var flags = JsonSerializer.DeserializeObject<Flags>("{\"on\":false,\"count\":0,\"name\":null}");
+			Assert.False(flags.on);
+			Assert.Equal(0, flags.count);
+			Assert.Equal("默认", flags.name);
 		}
 
+		public class Flags { public bool on = true; public int count = 5; public string name = "默认"; }
+
 		[Fact]
-		public void IdsAreDistinct()
+		public void IdsArePositiveIncreasingAndDistinctAcrossThreads()
 		{
 			var ids = Enumerable.Range(0, 5000).Select(i => IdWorker.Instance.nextId()).ToList();
-			Assert.Equal(ids.Count, ids.Distinct().Count());
+			Assert.True(ids[0] > 0);
+			Assert.Equal(ids.OrderBy(id => id), ids);
+			var tasks = Enumerable.Range(0, 4).Select(t => System.Threading.Tasks.Task.Run(
+				() => Enumerable.Range(0, 20000).Select(i => IdWorker.Instance.nextId()).ToList())).ToArray();
+			var shared = tasks.SelectMany(t => t.Result).ToList();
+			Assert.Equal(shared.Count, shared.Distinct().Count());
 		}
 
 		public class TestConfig : AppConfig<TestConfig>

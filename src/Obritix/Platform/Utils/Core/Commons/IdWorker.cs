@@ -1,10 +1,11 @@
 using System;
+using System.Runtime.CompilerServices;
 
 namespace Obritix.Platform.Utils.Core.Commons
 {
     /// <summary>
-    /// Packs time, worker id and a per-tick sequence into one long. The sequence takes bits 0-9,
-    /// the worker id bits 10-13, and time starts at bit 14.
+    /// Packs time, worker id and a per-millisecond sequence into one long. The sequence takes
+    /// bits 0-9, the worker id bits 10-13, and time starts at bit 14.
     /// </summary>
     public class IdWorker
     {
@@ -22,6 +23,7 @@ namespace Obritix.Platform.Utils.Core.Commons
 
         public static IdWorker Instance
         {
+            [MethodImpl(MethodImplOptions.Synchronized)]
             get {
                 // Created lazily with worker id 1.
                 if (_instance == null) _instance = new IdWorker(1);
@@ -42,13 +44,14 @@ namespace Obritix.Platform.Utils.Core.Commons
             this.workerId = workerId;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public long nextId()
         {
             long timestamp = timeGen();
             if (lastTimestamp == timestamp)
             {
-                // After 1024 ids within one tick the sequence wraps to 0 and the call spins until
-                // the clock advances.
+                // After 1024 ids within one millisecond the sequence wraps to 0 and the call spins
+                // until the clock advances.
                 sequence = (sequence + 1) & sequenceMask;
                 if (sequence == 0)
                 {
@@ -77,8 +80,8 @@ namespace Obritix.Platform.Utils.Core.Commons
 
         private long timeGen()
         {
-            // Time is counted in local DateTime ticks, not milliseconds.
-            return DateTime.Now.Ticks;
+            // Milliseconds since 1970 UTC, the unit and origin of twepoch.
+            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
         }
 
         private static long twepoch = 1361753741828L;

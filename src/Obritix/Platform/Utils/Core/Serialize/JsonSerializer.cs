@@ -44,10 +44,10 @@ namespace Obritix.Platform.Utils.Core.Serialize
             {
                 var setting = new JsonSerializerSettings();
 
-                // With Ignore, JSON members whose value equals the type default are skipped, so
-                // the target keeps its initialized values.
+                // With Ignore, JSON members whose value is null are skipped, so the target keeps
+                // its initialized values for them.
                 if (ignoreNullValue)
-                    setting.DefaultValueHandling = DefaultValueHandling.Ignore;
+                    setting.NullValueHandling = NullValueHandling.Ignore;
 
                 result = JsonConvert.DeserializeObject<T>(value, setting);
             }

@@ -19,13 +19,13 @@ namespace Obritix.Platform.Utils.Core.Serialize
             //创建XML序列化对象
             XmlSerializer ser = new XmlSerializer(type.GetType());
             //将对象序列化输出到文件
-            Stream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write,
-                FileShare.Read);
-            //序列化对象
-            ser.Serialize(fs, type);
-            // The stream is closed only when Serialize returns; an exception leaves the file
-            // handle open until finalization.
-            fs.Close();
+            using (Stream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write,
+                FileShare.Read))
+            {
+                //序列化对象
+                ser.Serialize(fs, type);
+                fs.Close();
+            }
         }
 
 
@@ -65,11 +65,14 @@ namespace Obritix.Platform.Utils.Core.Serialize
 
                 XmlSerializer ser = new XmlSerializer(typeof(T));
                 //打开文件
-                Stream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read,
-                    FileShare.Read);
-                //反序列化对象
-                T t = ser.Deserialize(fs) as T;
-                fs.Close();
+                T t;
+                using (Stream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read,
+                    FileShare.Read))
+                {
+                    //反序列化对象
+                    t = ser.Deserialize(fs) as T;
+                    fs.Close();
+                }
                 // If the root deserializes to something not castable to T, the cast yields null,
                 // and a default instance is returned instead.
                 if (t == null)

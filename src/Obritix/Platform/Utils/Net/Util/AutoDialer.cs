@@ -78,6 +78,7 @@ namespace Obritix.Platform.Utils.Net.Util
             // ReadToEnd returns only after cmd exits, so this call blocks until the dial or
             // hang-up finishes.
             string result = tool.StandardOutput.ReadToEnd();
+            tool.Close();
             return result;
         }
 
@@ -104,11 +105,13 @@ namespace Obritix.Platform.Utils.Net.Util
             RegistryKey hklm = Registry.CurrentUser;
             // OpenSubKey returns null when the current user has no such key, so an empty array is
             // returned.
-            RegistryKey key = hklm.OpenSubKey(subPath);
-            if (key != null)
-                return key.GetSubKeyNames();  //返回名称数组
-            else
-                return new string[0];
+            using (RegistryKey key = hklm.OpenSubKey(subPath))
+            {
+                if (key != null)
+                    return key.GetSubKeyNames();  //返回名称数组
+                else
+                    return new string[0];
+            }
         }
     }
 }
