@@ -105,7 +105,7 @@ namespace WaituiAssistant
 			{
 				var row = lvKeys.Items[e.index];
 				row.SubItems[2].Text = e.log;
-				if (e.iddone)
+				if (e.isdone)
 				{
 					row.SubItems[3].Text = e.ishidden ? "是" : "否";
 				}

@@ -44,9 +44,9 @@ namespace WaituiAssistant
 			httpHeader.Url = url;
 			string data = httpHelper.Get(httpHeader);
 
-			// ishidden is true only when the page contains this exact notice text. iddone marks
+			// ishidden is true only when the page contains this exact notice text. isdone marks
 			// the final report for this key.
-			AppReportManager.Instance.Send(new KeyCheckLog() { log = "查询成功", key = key, index = index, iddone = true, ishidden = data.Contains("根据相关法律法规和政策，部分搜索结果未予显示。") });
+			AppReportManager.Instance.Send(new KeyCheckLog() { log = "查询成功", key = key, index = index, isdone = true, ishidden = data.Contains("根据相关法律法规和政策，部分搜索结果未予显示。") });
 			return null;
 		}
 	}
@@ -56,7 +56,7 @@ namespace WaituiAssistant
 		public string log { get; set; }
 		public int index { get; set; }
 		public bool ishidden { get; set; }
-		public bool iddone { get; set; }
+		public bool isdone { get; set; }
 		public string key { get; set; }
 	}
 }

@@ -19,9 +19,9 @@ namespace WaituiAssistant
 		/// <summary>
 		/// 启动线程进行任务，所有任务完成后，停止
 		/// </summary>
-		/// <param name="urls"></param>
-		/// <param name="thread"></param>
-		public void run(List<string> urls, int thread)
+		/// <param name="keys"></param>
+		/// <param name="threads"></param>
+		public void run(List<string> keys, int threads)
 		{
 			// Blocks the calling thread until every queued item finishes or stop() is seen,
 			// checking every 50 ms.
@@ -29,7 +29,7 @@ namespace WaituiAssistant
 
 			STPStartInfo si = new STPStartInfo();
 			si.IdleTimeout = 2000;
-			si.MaxWorkerThreads = thread;
+			si.MaxWorkerThreads = threads;
 			si.MinWorkerThreads = 1;
 
 			SmartThreadPool p = new SmartThreadPool(si);
@@ -37,9 +37,9 @@ namespace WaituiAssistant
 
 			var tasks = new List<BaiduKeyCheckTask>();
 
-			for (int i = 0; i < urls.Count; i++)
+			for (int i = 0; i < keys.Count; i++)
 			{
-				BaiduKeyCheckTask task = new BaiduKeyCheckTask(i, urls[i]);
+				BaiduKeyCheckTask task = new BaiduKeyCheckTask(i, keys[i]);
 				tasks.Add(task);
 				works.Add(p.QueueWorkItem(new WorkItemCallback(task.run)));
 				// The 10 ms pause per key makes queueing 100 keys take about one second.

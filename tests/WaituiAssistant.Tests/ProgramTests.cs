@@ -58,7 +58,7 @@ namespace WaituiAssistant.Tests
 		public void KeywordCheckReportsWhetherResultsAreHidden()
 		{
 			var done = new Dictionary<int, KeyCheckLog>();
-			AppReportManager.EventDelegate<KeyCheckLog> listener = e => { if (e.iddone) lock (done) done[e.index] = e; };
+			AppReportManager.EventDelegate<KeyCheckLog> listener = e => { if (e.isdone) lock (done) done[e.index] = e; };
 			AppReportManager.Instance.AddListener(listener);
 			try
 			{

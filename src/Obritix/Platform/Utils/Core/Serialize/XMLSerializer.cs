@@ -13,17 +13,17 @@ namespace Obritix.Platform.Utils.Core.Serialize
         /// <summary>
         /// XML序列化
         /// </summary>
-        /// <param name="type">object</param>
-        public static void XmlSerialize(object type, String fileName)
+        /// <param name="obj">object</param>
+        public static void XmlSerialize(object obj, String fileName)
         {
             //创建XML序列化对象
-            XmlSerializer ser = new XmlSerializer(type.GetType());
+            XmlSerializer ser = new XmlSerializer(obj.GetType());
             //将对象序列化输出到文件
             using (Stream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write,
                 FileShare.Read))
             {
                 //序列化对象
-                ser.Serialize(fs, type);
+                ser.Serialize(fs, obj);
                 fs.Close();
             }
         }
@@ -32,19 +32,19 @@ namespace Obritix.Platform.Utils.Core.Serialize
         /// <summary>
         /// XML序列化
         /// </summary>
-        /// <param name="type">object</param>
+        /// <param name="obj">object</param>
         /// <returns>xml</returns>
-        public static string XmlSerialize(object type)
+        public static string XmlSerialize(object obj)
         {
             //创建XML序列化对象
-            XmlSerializer ser = new XmlSerializer(type.GetType());
+            XmlSerializer ser = new XmlSerializer(obj.GetType());
             //将对象序列化输出到内存
             StringBuilder stringBuilder = new StringBuilder();
             // The writer only wraps the builder, so closing it below does not discard the text
             // already written.
             TextWriter tw = new StringWriter(stringBuilder);
             //序列化对象
-            ser.Serialize(tw, type);
+            ser.Serialize(tw, obj);
             tw.Close();
             return stringBuilder.ToString();
         }
@@ -106,10 +106,10 @@ namespace Obritix.Platform.Utils.Core.Serialize
 
                 XmlSerializer ser = new XmlSerializer(typeof(T));
                 //从字符串读取
-                TextReader fs2 = new StringReader(xmlstring);
+                TextReader reader = new StringReader(xmlstring);
                 //反序列化对象
-                T t = ser.Deserialize(fs2) as T;
-                fs2.Close();
+                T t = ser.Deserialize(reader) as T;
+                reader.Close();
                 if (t == null)
                 {
                     t = new T();

@@ -23,13 +23,13 @@ namespace Obritix.Platform.Utils.Net.Util
                 // The page is decoded as gb2312 so the Chinese marker text below can match.
                 string html = new HttpHelper() { Charset = Encoding.GetEncoding("gb2312") }.Get(new HttpHeader() { Url = url });
 
-                string b = "您当前的IP为：<span class=\"red\">";
-                string c = "</span>";
-                int first = html.IndexOf(b);
+                string startMark = "您当前的IP为：<span class=\"red\">";
+                string endMark = "</span>";
+                int first = html.IndexOf(startMark);
                 if (first > 0)
                 {
-                    first += b.Length;
-                    int end = html.IndexOf(c, first);
+                    first += startMark.Length;
+                    int end = html.IndexOf(endMark, first);
                     // A missing closing tag makes end -1, so Substring throws and the catch turns
                     // that into an empty result.
                     return html.Substring(first, end - first);
