@@ -45,15 +45,15 @@ namespace WaituiAssistant
 				// The BOM-less UTF-8 test runs first, so pure ASCII and even an empty file report
 				// UTF8. A UTF-16 file starting FF FE fails that test, because 0xFF counts eight
 				// leading ones.
-				if (IsUTF8Bytes(ss) || (ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF))
+				if (IsUTF8Bytes(ss) || (ss[0] == UTF8[0] && ss[1] == UTF8[1] && ss[2] == UTF8[2]))
 				{
 					reVal = Encoding.UTF8;
 				}
-				else if (ss[0] == 0xFE && ss[1] == 0xFF)
+				else if (ss[0] == UnicodeBIG[0] && ss[1] == UnicodeBIG[1])
 				{
 					reVal = Encoding.BigEndianUnicode;
 				}
-				else if (ss[0] == 0xFF && ss[1] == 0xFE)
+				else if (ss[0] == Unicode[0] && ss[1] == Unicode[1])
 				{
 					reVal = Encoding.Unicode;
 				}

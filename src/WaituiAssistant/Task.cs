@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using Amib.Threading;
 using Obritix.Platform.Utils.Net.Http;
+using Obritix.Platform.Utils.Net.Util;
 using Obritix.Platform.Utils.Core.Log;
 
 namespace WaituiAssistant
@@ -37,9 +38,9 @@ namespace WaituiAssistant
 			AppReportManager.Instance.Send(new KeyCheckLog() { log = "正在查询...", index = index });
 
 			// The key is percent-encoded as UTF-8.
-			var url = "http://www.baidu.com/s?wd=" + Obritix.Platform.Utils.Net.Util.CharSetHelper.UrlEncode(key, Encoding.UTF8);
+			var url = "http://www.baidu.com/s?wd=" + CharSetHelper.UrlEncode(key, Encoding.UTF8);
 
-			var httpHelper = Obritix.Platform.Utils.Net.Http.HttpHelper.Default;
+			var httpHelper = HttpHelper.Default;
 			var httpHeader = new HttpHeader();
 			httpHeader.Url = url;
 			string data = httpHelper.Get(httpHeader);

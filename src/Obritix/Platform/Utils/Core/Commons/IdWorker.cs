@@ -36,7 +36,7 @@ namespace Obritix.Platform.Utils.Core.Commons
             workerIdShift = sequenceBits;
             // With 4 worker bits maxWorkerId is 15. With 10 sequence bits sequenceMask is 1023.
             maxWorkerId = -1L ^ (-1L << Convert.ToInt32(workerIdBits));
-            timestampLeftShift = sequenceBits + Convert.ToInt32(workerIdBits);
+            timestampLeftShift = sequenceBits + workerIdBits;
             sequenceMask = -1L ^ (-1L << Convert.ToInt32(sequenceBits));
             if (workerId > maxWorkerId || workerId < 0)
             {
@@ -67,8 +67,7 @@ namespace Obritix.Platform.Utils.Core.Commons
             {
             }
             lastTimestamp = timestamp;
-            long nextId = ((timestamp - twepoch) << Convert.ToInt32(timestampLeftShift)) | (workerId << Convert.ToInt32(workerIdShift)) | sequence;
-            return nextId;
+            return ((timestamp - twepoch) << Convert.ToInt32(timestampLeftShift)) | (workerId << Convert.ToInt32(workerIdShift)) | sequence;
         }
 
         private long tilNextMillis(long lastTimestamp)

@@ -102,10 +102,9 @@ namespace Obritix.Platform.Utils.Net.Util
         public static string[] GetAdslName()
         {
             string subPath = @"RemoteAccess\Profile";
-            RegistryKey hklm = Registry.CurrentUser;
             // OpenSubKey returns null when the current user has no such key, so an empty array is
             // returned.
-            using (RegistryKey key = hklm.OpenSubKey(subPath))
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(subPath))
             {
                 if (key != null)
                     return key.GetSubKeyNames();  //返回名称数组

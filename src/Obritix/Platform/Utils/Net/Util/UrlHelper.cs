@@ -132,10 +132,8 @@ namespace Obritix.Platform.Utils.Net.Util
             System.Net.HttpWebResponse resp = (System.Net.HttpWebResponse)req.GetResponse();
             resp.Close();
             var r = 0;
-            // Only 302 and 301 are followed; the condition reduces to "status is Found or
-            // MovedPermanently". 303 and 307 end the chain.
-            while (!(resp.StatusCode != System.Net.HttpStatusCode.Found && resp.StatusCode != System.Net.HttpStatusCode.MovedPermanently) ||
-                   resp.StatusCode == System.Net.HttpStatusCode.Found)
+            // Only 302 and 301 are followed; 303 and 307 end the chain.
+            while (resp.StatusCode == System.Net.HttpStatusCode.Found || resp.StatusCode == System.Net.HttpStatusCode.MovedPermanently)
             {
                 // The counter stops after six followed hops, guarding against redirect loops.
                 if (r++ > 5)
