@@ -24,7 +24,6 @@ namespace Obritix.Platform.Utils.Core.Serialize
             {
                 //序列化对象
                 ser.Serialize(fs, obj);
-                fs.Close();
             }
         }
 
@@ -71,7 +70,6 @@ namespace Obritix.Platform.Utils.Core.Serialize
                 {
                     //反序列化对象
                     t = ser.Deserialize(fs) as T;
-                    fs.Close();
                 }
                 // If the root deserializes to something not castable to T, the cast yields null,
                 // and a default instance is returned instead.
